@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class TestScript : MonoBehaviour 
+{
+	public void Print()
+	{
+		Debug.Log("Print");
+	}
+}
