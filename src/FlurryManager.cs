@@ -9,13 +9,13 @@ public static class FlurryManager
     public static void BuyItem(string item)
     {
         var dictionary = new Dictionary<string, string> { { Constants.FlurryConstants.ITEM, item } };
-        Flurry.LogEvent(Constants.FlurryConstants.BUY_ITEM, dictionary);
+        FlurryInitilizer.Flurry.LogEvent(Constants.FlurryConstants.BUY_ITEM, dictionary);
     }
 
     public static void BuyItemPassed(string item)
     {
         var dictionary = new Dictionary<string, string> { { Constants.FlurryConstants.ITEM, item } };
-        Flurry.LogEvent(Constants.FlurryConstants.BUY_ITEM_PASSED, dictionary);
+        FlurryInitilizer.Flurry.LogEvent(Constants.FlurryConstants.BUY_ITEM_PASSED, dictionary);
     }
 
     /// <summary>
@@ -28,7 +28,7 @@ public static class FlurryManager
             {Constants.FlurryConstants.LEVEL, levelName},
             {Constants.FlurryConstants.WIN, win.ToString()}
         };
-        Flurry.LogEvent(Constants.FlurryConstants.PASS_LEVEL, dictionary);
+        FlurryInitilizer.Flurry.LogEvent(Constants.FlurryConstants.PASS_LEVEL, dictionary);
     }
     
     public static void WatchedVideo(bool skipped)
@@ -36,6 +36,6 @@ public static class FlurryManager
         var dictionary = new Dictionary<string,string>{
                 { Constants.FlurryConstants.SKIPPED, skipped.ToString() }
             };
-        Flurry.LogEvent(Constants.FlurryConstants.VIDEO, dictionary);
+        FlurryInitilizer.Flurry.LogEvent(Constants.FlurryConstants.VIDEO, dictionary);
     }
 }

@@ -27,10 +27,9 @@ public class GateLevelObject : LevelObject
 
 	private void Awake()
 	{
-		var position = LocalPosition + offset;
 		tweener = HOTween.To(CachedTransform, duration, new TweenParms()
 			.AutoKill(false)
-			.Prop("localPosition", position, true)
+			.Prop("localPosition", offset, true)
 			.Ease(easing)
 			.OnComplete(OnCompleted)
 		);

@@ -68,6 +68,10 @@ public class LevelDesigner : MonoBehaviour {
             var levelBytes = System.IO.File.ReadAllBytes(filePath);
 
             LevelSerializer.LoadNow(levelBytes, sceneParent.gameObject);
+
+            // The loaded objects go back on the grid, so they count for placing, removing and validating.
+            foreach (var levelObject in sceneParent.GetComponentsInChildren<LevelObject>())
+                levelData.Add(levelObject);
         }
     }
 

@@ -27,6 +27,7 @@ public class StartFinishTool : ToolBase {
             var spawnStart = ((GameObject)Instantiate(prefabStart, position, Quaternion.identity)).GetComponent<StartObject>();
 
 			LevelDesigner.Instance.AddObject(spawnStart);
+            lastPosition = position;
         }
         else 
             if(LevelDesigner.Instance.FindObjectByType(ELevelObjectType.Finish) == null)
@@ -38,6 +39,7 @@ public class StartFinishTool : ToolBase {
                 var spawnFinish = ((GameObject)Instantiate(prefabFinish, position, Quaternion.identity)).GetComponent<FinishObject>();
 
 				LevelDesigner.Instance.AddObject(spawnFinish);
+                lastPosition = position;
             }
     }
 

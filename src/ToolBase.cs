@@ -14,6 +14,31 @@ public abstract class ToolBase : CachedMonoBehaviour {
     public virtual void Init() {}
 
     public virtual void Reset() {}
+
+    /// <summary>
+    /// The tool that mouse drags go to; a click on a tool's object chooses it.
+    /// </summary>
+    public static ToolBase Current { get; private set; }
+
+    private void OnClick()
+    {
+        Current = this;
+        Init();
+    }
+
+    private void Update()
+    {
+        if (Current != this)
+            return;
+
+        var position = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        if (Input.GetMouseButtonDown(0))
+            OnDragStarted(position);
+        else if (Input.GetMouseButton(0))
+            OnDragMoved(position);
+        else if (Input.GetMouseButtonUp(0))
+            OnDragFinished(position);
+    }
 	
     const float step = 1f;
 	

@@ -1,0 +1,6 @@
+public class AcceleratorData : BaseModuleData
+{
+    public float power;
+
+    public float workToSpeed;
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// The local axis a rotor spins about.
+/// </summary>
+public enum EAxisRotate
+{
+    x,
+    y,
+    z
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Single sounds listed in SoundPool.
+/// </summary>
+public enum ESound
+{
+    Click
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Sound groups listed in SoundPool, one clip of which plays at random.
+/// </summary>
+public enum ESoundGroup
+{
+    Hit
+}

@@ -1,0 +1,4 @@
+public class EpicEngineData : EngineData
+{
+    public float MaxSpeed { get; set; }
+}

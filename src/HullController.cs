@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class HullController : MonoBehaviour
+{
+    public JetEngineController mainEngin;
+}

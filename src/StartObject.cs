@@ -1,0 +1,7 @@
+public class StartObject : LevelObject
+{
+    public override ELevelObjectType Type
+    {
+        get { return ELevelObjectType.Start; }
+    }
+}
