@@ -11,8 +11,6 @@ namespace Holoville.HOTween
     public enum EaseType
     {
         Linear,
-        EaseInQuad,
-        EaseOutQuad,
         EaseInOutQuad
     }
 
@@ -173,17 +171,9 @@ namespace Holoville.HOTween
 
         float Eased(float t)
         {
-            switch (parms.ease)
-            {
-                case EaseType.EaseInQuad:
-                    return t * t;
-                case EaseType.EaseOutQuad:
-                    return t * (2f - t);
-                case EaseType.EaseInOutQuad:
-                    return t < 0.5f ? 2f * t * t : -1f + (4f - 2f * t) * t;
-                default:
-                    return t;
-            }
+            if (parms.ease == EaseType.Linear)
+                return t;
+            return t < 0.5f ? 2f * t * t : -1f + (4f - 2f * t) * t;
         }
     }
 }
