@@ -87,7 +87,7 @@ namespace UnityEngine
                 var parameters = method.GetParameters();
                 var type = parameters.Length == 1 ? parameters[0].ParameterType : null;
                 if (type != null && value != null && !type.IsInstanceOfType(value))
-                    value = type.IsEnum ? Enum.Parse(type, value.ToString()) : Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
+                    value = Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
                 return method.Invoke(this, type == null ? null : new[] { value });
             }
             catch (Exception e)
@@ -157,11 +157,6 @@ namespace UnityEngine
             foreach (var coroutine in Coroutine.running)
                 if (coroutine.owner == this && coroutine.name == methodName)
                     coroutine.done = true;
-        }
-
-        public static void print(object message)
-        {
-            Debug.Log(message);
         }
     }
 

@@ -36,11 +36,6 @@ namespace UnityEngine
             return !IsNull(o);
         }
 
-        public override string ToString()
-        {
-            return name;
-        }
-
         internal virtual void Kill()
         {
             destroyed = true;
@@ -54,8 +49,7 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object target)
         {
-            var component = target as Component;
-            (component != null ? component.gameObject : (GameObject)target).keep = true;
+            Source(target).keep = true;
         }
 
         public static Object[] FindObjectsOfType(Type type)
@@ -140,7 +134,7 @@ namespace UnityEngine
         {
             for (var t = type; t.Namespace != "UnityEngine"; t = t.BaseType)
                 foreach (var field in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-                    if ((field.IsPublic || field.IsDefined(typeof(SerializeField), false)) && !field.IsNotSerialized && !field.IsInitOnly)
+                    if ((field.IsPublic || field.IsDefined(typeof(SerializeField), false)) && !field.IsInitOnly)
                         yield return field;
         }
     }
