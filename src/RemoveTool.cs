@@ -17,6 +17,7 @@ public class RemoveTool : ToolBase
             return;
 
         LevelDesigner.Instance.RemoveObject(position);
+        lastPosition = position;
     }
 	
     public override void OnDragStarted(Vector3 position)

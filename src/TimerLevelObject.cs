@@ -68,7 +68,7 @@ public class TimerLevelObject : LevelObject
 		else if(state == ETimerState.Off)
 		{
 			state = ETimerState.On;
-			StartCoroutine(Tick());
+			StartCoroutine("Tick");
 		}
 	}
 }

@@ -27,10 +27,10 @@ namespace SerializeHelpers
         public static T DeserializeFromFile<T>(string filePath, Type[] extraTypes, XmlRootAttribute xmlRoot) where T : class
         {
             var rr = new XmlSerializer(typeof(T), null, extraTypes, xmlRoot, string.Empty);
-            var reader = XmlReader.Create(filePath);
-            var record = rr.Deserialize(reader) as T;
-            reader.Close();
-            return record;
+            using (var reader = XmlReader.Create(filePath))
+            {
+                return rr.Deserialize(reader) as T;
+            }
         }
         /// <summary>
         /// Written with the type's default root element, so reading it back needs a matching or
@@ -40,9 +40,10 @@ namespace SerializeHelpers
         {
             var xs = new XmlSerializer(typeof(T), extraTypes);
             // StreamWriter overwrites any existing file at that path.
-            TextWriter tw = new StreamWriter(filename);
-            xs.Serialize(tw, obj);
-            tw.Close();
+            using (TextWriter tw = new StreamWriter(filename))
+            {
+                xs.Serialize(tw, obj);
+            }
         }
     }
 }
