@@ -11,7 +11,7 @@ public class EngineData : BaseModuleData
     /// <summary>
     /// Puts the engine's controller on the hull; an engine without one does nothing.
     /// </summary>
-    public virtual void InitializeController(HullController go, CachedMonoBehaviour parent)
+    public virtual void InitializeController(HullController hull, CachedMonoBehaviour parent)
     {
     }
 }

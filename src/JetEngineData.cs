@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class JetEngineData : EngineData
 {
-    public override void InitializeController(HullController go, CachedMonoBehaviour parent)
+    public override void InitializeController(HullController hull, CachedMonoBehaviour parent)
     {
         // The controller lives on its own child object under the hull, so it moves with the hull
         // transform.
         var owner = new GameObject("JetEngineController");
-        owner.transform.parent = go.gameObject.transform;
+        owner.transform.parent = hull.gameObject.transform;
         Controller = owner.AddComponent<JetEngineController>();
         Controller.ParentData = ModuleOptionsPull.Instance.JetEngineData;
         Controller.parentCachedMonoBehaviour = parent;
         // Cast yields null if Controller is not a JetEngineController.
-        go.mainEngin = Controller as JetEngineController;
+        hull.mainEngin = Controller as JetEngineController;
     }
 }

@@ -45,12 +45,12 @@ public class RotateController : CachedMonoBehaviour
 		switch (parentController.state)
 		{
 			case ERotorState.Off:
-				Vector2 value1 = new Vector2(progress, 0);
-				value1 = Vector2.MoveTowards(
-					value1,
+				Vector2 towardZero = new Vector2(progress, 0);
+				towardZero = Vector2.MoveTowards(
+					towardZero,
 					Vector2.zero,
 					parentController.speedChange * Time.deltaTime);
-				Progress = value1.x;
+				Progress = towardZero.x;
 
 				if (Progress == 0)
 				{

@@ -85,7 +85,7 @@ public class SoundPool : MonoBehaviour
 
         // The int Random.Range excludes its maximum, so any clip from 0 to Count-1 is equally
         // likely. The group must not be empty.
-        var idx2 = Random.Range(0, Instance.soundGroups[index].Clips.Count);
-        return Instance.soundGroups[index].Clips[idx2];
+        var clipIndex = Random.Range(0, Instance.soundGroups[index].Clips.Count);
+        return Instance.soundGroups[index].Clips[clipIndex];
     }
 }

@@ -13,12 +13,12 @@ namespace SerializeHelpers
         /// </summary>
         public static T Deserialize<T>(string text, Type[] extraTypes, XmlRootAttribute xmlRoot) where T : class
         {
-            var rr = new XmlSerializer(typeof(T), null, extraTypes, xmlRoot, string.Empty);
+            var serializer = new XmlSerializer(typeof(T), null, extraTypes, xmlRoot, string.Empty);
             var stringReader = new StringReader(text);
             var reader = new XmlTextReader(stringReader);
             // No resolver means no external DTDs or entities are fetched while reading.
             reader.XmlResolver = null;
-            var record = rr.Deserialize(reader) as T;
+            var record = serializer.Deserialize(reader) as T;
             reader.Close();
             stringReader.Close();
             return record;
@@ -26,10 +26,10 @@ namespace SerializeHelpers
 
         public static T DeserializeFromFile<T>(string filePath, Type[] extraTypes, XmlRootAttribute xmlRoot) where T : class
         {
-            var rr = new XmlSerializer(typeof(T), null, extraTypes, xmlRoot, string.Empty);
+            var serializer = new XmlSerializer(typeof(T), null, extraTypes, xmlRoot, string.Empty);
             using (var reader = XmlReader.Create(filePath))
             {
-                return rr.Deserialize(reader) as T;
+                return serializer.Deserialize(reader) as T;
             }
         }
         /// <summary>
