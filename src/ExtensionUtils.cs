@@ -4,7 +4,7 @@ public static class ExtensionUtils
 {
     public static float Trunc(this float value, int precision)
     {
-        var pow = Mathf.Pow(10f, (float) precision);
+        var pow = Mathf.Pow(10f, precision);
         return Mathf.Round(value * pow) / pow;
     }
 

@@ -11,7 +11,6 @@ public class JetEngineData : EngineData
         Controller = owner.AddComponent<JetEngineController>();
         Controller.ParentData = ModuleOptionsPull.Instance.JetEngineData;
         Controller.parentCachedMonoBehaviour = parent;
-        // Cast yields null if Controller is not a JetEngineController.
-        hull.mainEngin = Controller as JetEngineController;
+        hull.mainEngin = Controller;
     }
 }

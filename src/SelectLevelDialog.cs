@@ -26,7 +26,6 @@ public class SelectLevelDialog : MonoBehaviour
 		}
 
 		List<Level> levels = manager.Levels;
-		int panelIndex = 0;
 		foreach (Level level in levels)
 		{
 			GameObject item = NGUITools.AddChild(grid.gameObject, levelScrollItemPrefab);
@@ -35,8 +34,6 @@ public class SelectLevelDialog : MonoBehaviour
 			LevelItem itemObject = item.GetComponent<LevelItem>();
 
 			itemObject.Initialize(level);
-
-			panelIndex++;
 		}
 
 		if (levels.Count > 0)

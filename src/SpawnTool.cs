@@ -20,8 +20,7 @@ public class SpawnTool : ToolBase {
 
         // The new object is added to the grid and parented to the level.
         var spawn = (LevelObject)Instantiate(prefab, position, Quaternion.identity);
-        var copy = spawn;
-        LevelDesigner.Instance.AddObject(copy);
+        LevelDesigner.Instance.AddObject(spawn);
     }
 	
     public override void OnDragStarted(Vector3 position)

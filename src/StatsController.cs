@@ -42,7 +42,7 @@ public class StatsController : MonoBehaviour
 
 		string result = stats.LevelName + " ";
 		result += (stats.Win ? "[00FF00]WIN![-]" : "[FF0000]FAIL[-]");
-		resultLabel.text = result.ToString();
+		resultLabel.text = result;
 		statsLabel.text = builder.ToString();
 		statsLabel.gameObject.AddComponent<TypewriterEffect>();
 	}
