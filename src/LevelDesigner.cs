@@ -36,7 +36,7 @@ public class LevelDesigner : MonoBehaviour {
 
     public void ToMainMenu()
     {
-        Application.LoadLevel("MainMenu");
+        Application.LoadLevel(Constants.Scenes.MAIN_MENU);
     }
 
     public void Clear()
@@ -48,7 +48,7 @@ public class LevelDesigner : MonoBehaviour {
     {
         // Clears the grid data before the name changes, so listeners see an empty level.
         Clear();
-        LevelFileName = "Untitled";
+        LevelFileName = Constants.Constructor.UNNAMED_LEVEL;
     }
 	
     public GameObject GetStartObject()

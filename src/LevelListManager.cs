@@ -28,7 +28,7 @@ public class LevelListManager : MonoBehaviour
                 return;
             }
             openedLevel = value;
-            PlayerPrefs.SetInt("openedLevel", value);
+            PlayerPrefs.SetInt(Constants.AppConstants.OPENED_LEVEL, value);
         }
     }
 
@@ -43,7 +43,7 @@ public class LevelListManager : MonoBehaviour
                 return;
             }
             boughtLevel = value;
-            PlayerPrefs.SetInt("boughtLevel", value);
+            PlayerPrefs.SetInt(Constants.AppConstants.BOUGHT_LEVEL, value);
         }
     }
 
@@ -73,8 +73,8 @@ public class LevelListManager : MonoBehaviour
       
         // Saved progress defaults to 1, so the first level is opened and bought on a fresh
         // install.
-        openedLevel = PlayerPrefs.GetInt("openedLevel", 1);
-		boughtLevel = PlayerPrefs.GetInt("boughtLevel", 1);
+        openedLevel = PlayerPrefs.GetInt(Constants.AppConstants.OPENED_LEVEL, 1);
+		boughtLevel = PlayerPrefs.GetInt(Constants.AppConstants.BOUGHT_LEVEL, 1);
 
 		// Indexes are 1-based and follow list order, matching the opened and bought counts.
 		for (var i = 0; i < levelList.Count; i++)

@@ -109,7 +109,7 @@ public class StatsModel
 	{
 		get
 		{
-			return Score + ((int)MaxSpeed) * 100 + BonusScore * 1000 + BonusSpeed * 1000;
+			return Score + ((int)MaxSpeed) * 100 + BonusScore * Constants.Scores.COINS + BonusSpeed * 1000;
 		}
 	}
 
